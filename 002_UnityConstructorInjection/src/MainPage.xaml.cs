@@ -2,7 +2,9 @@ using System.Windows;
 using System.Windows.Controls;
 using NotificationLibrary.Interfaces;
 using NotificationLibrary.Model;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Injection;
+using Unity.Lifetime;
 using System;
 
 namespace UnityConstructorInjection
