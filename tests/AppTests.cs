@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime;
 using System.Windows;
 using NotificationLibrary.Model;
 using SilverlightHost;
@@ -39,6 +40,26 @@ namespace UnityConstructorInjection.Tests
         public void UpdateAgeAsksForAnIntegerWhenTheTextIsNone(string typed)
         {
             Assert.Equal(Populated + "Please enter an integer.\n", Host(typed + "btnUpdate\n"));
+        }
+
+        [Fact]
+        public void UpdateAgeReachesTheCurrentEmployeeWithTheSingletonPerson()
+        {
+            // The shared Person is held only weakly, so no collection may run during the clicks.
+            Assert.True(GC.TryStartNoGCRegion(100_000_000));
+            string output;
+            try
+            {
+                output = Host("btnNewEmployeeSingleton\ntxtNewValue 42\nbtnUpdate\nbtnCurrentEmployeeSingleton\n");
+            }
+            finally
+            {
+                if (GCSettings.LatencyMode == GCLatencyMode.NoGCRegion)
+                {
+                    GC.EndNoGCRegion();
+                }
+            }
+            Assert.EndsWith(Greeting + "42\n", output);
         }
 
         [Fact]

@@ -36,11 +36,11 @@ namespace UnityConstructorInjection
                 IEmployee myEmployeeSingleton = myContainer.Resolve<IEmployee>("EmployeeWithPersonSingleton");
 
                 //singleton
-                myContainer.RegisterType<IPerson, Person>("Person-Singleton", new ExternallyControlledLifetimeManager());
+                myContainer.RegisterType<Person>("Person-Singleton", new ExternallyControlledLifetimeManager());
                 // ExternallyControlledLifetimeManager keeps only a weak reference, so this
                 // instance is shared only while something else holds it; myPerson going out of
                 // scope lets a later resolve create a fresh Person.
-                IPerson myPerson = myContainer.Resolve<IPerson>("Person-Singleton");
+                IPerson myPerson = myContainer.Resolve<Person>("Person-Singleton");
 
                 //instance non-singleton
                 myContainer.RegisterType<IPerson, Person>("Person-Non-Singleton");
