@@ -57,7 +57,7 @@ namespace SilverlightHost
                     output.WriteLine("No button or text box is named '" + line + "'.");
                 }
                 Deployment.Current.Dispatcher.RunQueued();
-                string gained = outputBlock.Text.StartsWith(shown) ? outputBlock.Text.Substring(shown.Length) : outputBlock.Text;
+                string gained = outputBlock.Text.Substring(shown.Length);
                 output.Write(gained.Length > 0 && !gained.EndsWith("\n") ? gained + "\n" : gained);
             }
             app.RaiseExit();
