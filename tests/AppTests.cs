@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Runtime;
 using System.Windows;
 using NotificationLibrary.Model;
 using SilverlightHost;
@@ -45,20 +44,7 @@ namespace UnityConstructorInjection.Tests
         [Fact]
         public void UpdateAgeReachesTheCurrentEmployeeWithTheSingletonPerson()
         {
-            // The shared Person is held only weakly, so no collection may run during the clicks.
-            Assert.True(GC.TryStartNoGCRegion(100_000_000));
-            string output;
-            try
-            {
-                output = Host("btnNewEmployeeSingleton\ntxtNewValue 42\nbtnUpdate\nbtnCurrentEmployeeSingleton\n");
-            }
-            finally
-            {
-                if (GCSettings.LatencyMode == GCLatencyMode.NoGCRegion)
-                {
-                    GC.EndNoGCRegion();
-                }
-            }
+            string output = Host("btnNewEmployeeSingleton\ntxtNewValue 42\nbtnUpdate\nbtnCurrentEmployeeSingleton\n");
             Assert.EndsWith(Greeting + "42\n", output);
         }
 

@@ -36,10 +36,7 @@ namespace UnityConstructorInjection
                 IEmployee myEmployeeSingleton = myContainer.Resolve<IEmployee>("EmployeeWithPersonSingleton");
 
                 //singleton
-                myContainer.RegisterType<Person>("Person-Singleton", new ExternallyControlledLifetimeManager());
-                // ExternallyControlledLifetimeManager keeps only a weak reference, so this
-                // instance is shared only while something else holds it; myPerson going out of
-                // scope lets a later resolve create a fresh Person.
+                myContainer.RegisterType<Person>("Person-Singleton", new ContainerControlledLifetimeManager());
                 IPerson myPerson = myContainer.Resolve<Person>("Person-Singleton");
 
                 //instance non-singleton
@@ -73,8 +70,7 @@ namespace UnityConstructorInjection
 
         private void btnCurrentEmployeeSingleton_Click(object sender, RoutedEventArgs e)
         {
-            // Shows whether the age set through Update Age survived; it matches only while the
-            // shared Person is still alive.
+            // Shows the age set through Update Age on the shared Person.
             IEmployee e1 = myContainer.Resolve<IEmployee>("EmployeeWithPersonSingleton");
             txtblkOutput.Text += e1.myPerson.Print();
         }
